@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Destroys its object destroyTime seconds after DoDestroy is called.
+/// </summary>
+public class LaserDestroy : MonoBehaviour
+{
+	public float destroyTime;
+
+	public void DoDestroy()
+	{
+		Object.Destroy(base.gameObject, destroyTime);
+	}
+}

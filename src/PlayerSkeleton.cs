@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class PlayerSkeleton : MonoBehaviour {
+
+    /// <summary>
+    /// Set in Awake, so the last instance to wake replaces earlier ones.
+    /// </summary>
+    public static PlayerSkeleton _Instrance;
+    public Transform Skeleton;
+
+    void Awake()
+    {
+        _Instrance = this;
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class playerShield : MonoBehaviour {
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}
