@@ -39,7 +39,7 @@ public static class Program {
 		StandIn.Frame(Remote.Step);
 		Console.WriteLine(Remote.Status());
 		string line;
-		while ((line = Console.ReadLine()) != null && !Application.isQuitting) {
+		while ((line = Console.ReadLine()) != null && !Application.quitRequested) {
 			Remote.Key(line);
 			Console.WriteLine("> " + line.Trim() + "  " + Remote.Status());
 		}

@@ -718,7 +718,7 @@ public class TVButtonSprite : MonoBehaviour {
 		case 16:
 			// Without quanbugoumai, up, down, left and right all walk the ids linearly from close
 			// (14) to item6 (20). With it, they only switch between close and goumai.
-			if(!GameHUD.Instance.quanbugoumai){
+			if(!GameHUD.Instance.quanbugoumai.activeSelf){
 				if(buttonID>jiaodian_game_choujiang_close){
 					buttonID--;
 				}
@@ -1023,7 +1023,7 @@ public class TVButtonSprite : MonoBehaviour {
 			}
 			break;
 		case 16:
-			if(!GameHUD.Instance.quanbugoumai){
+			if(!GameHUD.Instance.quanbugoumai.activeSelf){
 				// Down and right stop at item6 and never step into goumai (21).
 				if(buttonID<jiaodian_game_choujiang_item6){
 					buttonID++;
@@ -1282,7 +1282,7 @@ public class TVButtonSprite : MonoBehaviour {
 		case 15:
 			break;
 		case 16:
-			if(!GameHUD.Instance.quanbugoumai){
+			if(!GameHUD.Instance.quanbugoumai.activeSelf){
 				if(buttonID>jiaodian_game_choujiang_close){
 					buttonID--;
 				}
@@ -1567,7 +1567,7 @@ public class TVButtonSprite : MonoBehaviour {
 		case 15:
 			break;
 		case 16:
-			if(!GameHUD.Instance.quanbugoumai){
+			if(!GameHUD.Instance.quanbugoumai.activeSelf){
 				if(buttonID<jiaodian_game_choujiang_item6){
 					buttonID++;
 				}

@@ -1,0 +1,6 @@
+// Which side a shot belongs to: player shots hit enemies, enemy shots hit the player.
+public enum BulletType
+{
+	Player,
+	Enemy
+}
