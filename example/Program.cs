@@ -28,7 +28,9 @@ public static class Remote {
 	}
 
 	public static string Status() {
-		return SceneManager.GetActiveScene().name + " focus=" + Scenes.Focus() + " gold=" + GameData.gold + " diamond=" + GameData.diamond;
+		string qte = Scenes.QteShown();
+		return SceneManager.GetActiveScene().name + " focus=" + Scenes.Focus() + " gold=" + GameData.gold + " diamond=" + GameData.diamond
+			+ (qte == "" ? "" : " qte=" + qte);
 	}
 }
 

@@ -58,3 +58,15 @@ public static partial class Scenes {
 		if (ui.buttons[n].activeInHierarchy) ui.ClickButton(n);
 	}
 }
+
+public static partial class Scenes {
+	/// <summary>The QTE buttons now shown, for the example's status line.</summary>
+	public static string QteShown() {
+		QTEButtonUIManage ui = QTEButtonUIManage._Instance;
+		if (ui == null) return "";
+		string s = "";
+		for (int i = 0; i < ui.buttons.Length; i++)
+			if (ui.buttons[i].activeInHierarchy) s += (s == "" ? "" : ",") + i;
+		return s;
+	}
+}
