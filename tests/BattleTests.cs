@@ -164,4 +164,39 @@ public class BattleTests {
 		pool.ClearPool();
 		Assert.True(pool.GetBullet(101, Vector3.zero, Quaternion.identity).activeSelf);
 	}
+
+	[Fact]
+	public void Job13_LaserFollowSparkDestroyUVScroll() {
+		Game();
+		Transform p = PresentPlayer._Instance.transform;
+		LaserFollow f = Scenes.Make<LaserFollow>("Follow", null, l => l.transform.position = At(3));
+		Kit.Frames(1);
+		Assert.Equal(new Vector3(3, p.position.y - 0.6f, 0), f.transform.position);
+		p.position += Vector3.up;
+		Kit.Frames(1);
+		Assert.Equal(p.position.y - 0.6f, f.transform.position.y, 4);
+		MeshRenderer mr = null;
+		Scenes.Make<LaserSpark>("Spark", null, s => {
+			s.mr = mr = s.gameObject.AddComponent<MeshRenderer>();
+			mr.materials[0].SetColor("_TintColor", Color.white);
+			s.curve = new AnimationCurve(new Keyframe(0, 0, 1, 1), new Keyframe(1, 1, 1, 1));
+		});
+		Kit.Frames(3);
+		Assert.InRange(mr.materials[0].GetColor("_TintColor").a, 0.01f, 0.99f);
+		LaserDestroy d = Scenes.Make<LaserDestroy>("Gone", null, x => x.destroyTime = 0.1f);
+		d.DoDestroy();
+		Kit.Frames(4);
+		Assert.True(d);
+		Kit.Frames(1);
+		Assert.False(d);
+		UVScroll uv = Scenes.Make<UVScroll>("Uv", null, u => {
+			u.gameObject.AddComponent<MeshRenderer>().materials = new[] { new Material(), new Material() };
+			u.xspeed = 1;
+			u.yspeed = 2;
+		});
+		Kit.Frames(10);
+		Vector2 o = uv.GetComponent<Renderer>().materials[1].mainTextureOffset;
+		Assert.Equal(0.2f, o.x, 4);
+		Assert.Equal(0.4f, o.y, 4);
+	}
 }
