@@ -43,21 +43,20 @@ public class GameHUD : MonoBehaviour {
 
 	//护盾：道具2
 	public void fanghu(){
-		if(GameData.itemNum[2]>0){
-			GameData.itemNum[2]--;
-			GameBean.save();
-			SkillManage._Instance.hudun();
-		}else{
-			openDaojubuzu();
-		}
+		useItem(2,SkillManage._Instance.hudun);
 	}
 
 	//变身：道具1
 	public void bianshen(){
-		if(GameData.itemNum[1]>0){
-			GameData.itemNum[1]--;
+		useItem(1,SkillManage._Instance.bianshen);
+	}
+
+	//有道具就用，没有就打开道具不足
+	void useItem(int n,System.Action skill){
+		if(GameData.itemNum[n]>0){
+			GameData.itemNum[n]--;
 			GameBean.save();
-			SkillManage._Instance.bianshen();
+			skill();
 		}else{
 			openDaojubuzu();
 		}
