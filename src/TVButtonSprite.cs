@@ -790,7 +790,9 @@ public class TVButtonSprite : MonoBehaviour {
 			}
 			break;
 		case 3:
-			if(buttonID<jiaodian_shezhi_youjian){
+			if(buttonID==jiaodian_shezhi_yinyue){
+				buttonID=jiaodian_shezhi_yinxiao;
+			}else if(buttonID<jiaodian_shezhi_youjian){
 				buttonID++;
 			}
 			for(int i=0;i<StartHUD.Instance.fengmian_shezhi_shou.Length;i++){

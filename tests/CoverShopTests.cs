@@ -66,7 +66,9 @@ public class CoverShopTests {
 		Kit.Keys("up", "up", "right", "ok");
 		Assert.Equal("shezhi_shou[5]", Scenes.Focus());
 		Assert.Equal(!yinyue, Music.Instance().yinyue);
-		h.setYinxiao();
+		Kit.Keys("down");
+		Assert.Equal("shezhi_shou[6]", Scenes.Focus());
+		Kit.Keys("ok");
 		Assert.Equal(!yinxiao, Music.Instance().yinxiao);
 	}
 
