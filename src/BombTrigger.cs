@@ -56,8 +56,7 @@ public class BombTrigger : MonoBehaviour {
 
 	IEnumerator CloseThis(){
 
-		// Yielding a number waits one frame, not 0.05 seconds.
-		yield return 0.05f;
+		yield return new WaitForSeconds(0.05f);
 		Destroy (gameObject);
 	
 	}

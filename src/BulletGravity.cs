@@ -19,7 +19,7 @@ public class BulletGravity : MonoBehaviour
 	private void Update()
 	{
 		speed += gravity * Time.deltaTime;
-		myTransform.position += speed * Vector3.down;
+		myTransform.position += speed * Time.deltaTime * Vector3.down;
 	}
 
 	private void OnEnable()

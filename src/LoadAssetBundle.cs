@@ -22,8 +22,10 @@ public class LoadAssetBundle : MonoBehaviour
 	// ***************************************************
 	static IEnumerator LoadMainGameObject (string path)
 	{
-		WWW bundle = new WWW (path);
+		using WWW bundle = new WWW (path);
 		yield return bundle;
+		if (!string.IsNullOrEmpty (bundle.error))
+			yield break;
 
 		yield return Instantiate (bundle.assetBundle.mainAsset);
 		bundle.assetBundle.Unload (false);

@@ -16,7 +16,7 @@ public class LoadModelUI : MonoBehaviour {
         {
             if (_instance == null)
             {
-                _instance = new LoadModelUI();
+                _instance = FindObjectOfType<LoadModelUI>();
             }
             return _instance;
         }

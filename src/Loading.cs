@@ -34,7 +34,7 @@ public class Loading : MonoBehaviour {
     public static Loading Instance {
         get {
             if (_instance == null) {
-                _instance = new Loading();
+                _instance = FindObjectOfType<Loading>();
             }
             return _instance;
         }

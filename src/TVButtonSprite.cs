@@ -198,14 +198,13 @@ public class TVButtonSprite : MonoBehaviour {
 	public const int jiaodian_shop_diamond_item4=4;
 
 	/// <summary>
-	/// Awake stores the scene instance here, so Instance should be read only after that object has
-	/// woken.
+	/// Awake stores the scene instance here; read before that, Instance finds it in the scene.
 	/// </summary>
 	private static TVButtonSprite _instance;
 	public static TVButtonSprite Instance {
 		get{
 			if(_instance==null){
-				_instance= new TVButtonSprite();
+				_instance= FindObjectOfType<TVButtonSprite>();
 			}
 			return _instance;
 		}
@@ -1198,13 +1197,13 @@ public class TVButtonSprite : MonoBehaviour {
 			}
 			break;
 		case 8:
-			// The leftmost reachable buy slot depends on itemNum[0] as shown.
+			// As for up and down, the first buy slot is skipped when itemNum[0] > 0.
 			if(GameData.itemNum[0]>0){
-				if(buttonID>jiaodian_map_xiangqing_buyItem1&&buttonID<jiaodian_map_xiangqing_kaishizhandou){
+				if(buttonID>jiaodian_map_xiangqing_buyItem2&&buttonID<jiaodian_map_xiangqing_kaishizhandou){
 					buttonID--;
 				}
 			}else{
-				if(buttonID>jiaodian_map_xiangqing_buyItem2&&buttonID<jiaodian_map_xiangqing_kaishizhandou){
+				if(buttonID>jiaodian_map_xiangqing_buyItem1&&buttonID<jiaodian_map_xiangqing_kaishizhandou){
 					buttonID--;
 				}
 			}

@@ -118,6 +118,8 @@ public class BattleTests {
 		Kit.Frames(3);
 		Assert.False(minion);
 		Assert.False(rock);
+		Assert.True(GameObject.Find("Bomb"));
+		Kit.Frames(1);
 		Assert.False(GameObject.Find("Bomb"));
 		Assert.Equal(new[] { 70, 100, 100 }, new[] { boss.hp, e250.hp, e300.hp });
 		// TNT thrown by a beam hit flies into an enemy and blows up (its blast hurts too)
@@ -134,7 +136,7 @@ public class BattleTests {
 		Assert.False(can);
 		Assert.Equal(10, target.hp);
 		// BulletGravity falls faster each frame, from rest again when reused
-		BulletGravity g = Scenes.Make<BulletGravity>("Drop", null, d => { d.gravity = 1; d.transform.position = At(0); });
+		BulletGravity g = Scenes.Make<BulletGravity>("Drop", null, d => { d.gravity = 50; d.transform.position = At(0); });
 		Kit.Frames(10);
 		Assert.Equal(48.9f, g.transform.position.y, 3);
 		g.gameObject.SetActive(false);

@@ -107,7 +107,7 @@ public class LobbyMapTests {
 		Kit.Keys("left", "ok");
 		Assert.Equal(2, GameData.guanID);
 		Assert.Equal("map_shou[46]", Scenes.Focus());
-		Kit.Keys("up", "ok");
+		Kit.Keys("up", "right", "left", "ok");
 		Assert.Equal(1, GameData.itemNum[1]);
 		Assert.Equal(100, GameData.gold);
 		Kit.Keys("back");

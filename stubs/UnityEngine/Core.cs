@@ -22,6 +22,7 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object => (T)StandIn.Clone(original, null, null);
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)StandIn.Clone(original, position, rotation);
 		public static void Destroy(Object obj, float t = 0f) => StandIn.pending.Add((obj, Time.time + t));
+		public static T FindObjectOfType<T>() where T : Object => StandIn.Live().SelectMany(g => g.comps).Where(c => !c.dead).OfType<T>().FirstOrDefault();
 		public static void DontDestroyOnLoad(Object target) => ((target as GameObject) ?? ((Component)target).go).transform.root.go.keep = true;
 	}
 

@@ -71,14 +71,18 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads a local file; a bundle file's first line names its main asset, a GameObject.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		public WWW(string url)
 		{
 			var p = url.StartsWith("file://") ? url.Substring(7) : url;
 			if (File.Exists(p)) assetBundle = new AssetBundle(File.ReadLines(p).First().Trim());
+			else error = "file not found: " + p;
 		}
 		public AssetBundle assetBundle { get; }
+		public string error { get; }
+		/// <summary>The stand-in holds no native buffers, so there is nothing to release.</summary>
+		public void Dispose() { }
 	}
 
 	public class AssetBundle : Object
