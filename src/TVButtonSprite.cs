@@ -238,7 +238,7 @@ public class TVButtonSprite : MonoBehaviour {
 		uiID=id;
 		if(type==0){
 			switch(uiID){
-			case 1:
+			case FENGMIAN:
 				uiTempID=uiID;
 				buttonTempID=jiaodian_fengmian_kaishiyouxi;
 				buttonID=jiaodian_fengmian_kaishiyouxi;
@@ -253,11 +253,9 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 2:
+			case QIANDAO:
 				buttonTempID=buttonID;
-				// 2 is also the index of qiandao_qiandao, so the sign-in screen opens on that
-				// button.
-				buttonID=jiaodian_fengmian_kaishiyouxi;
+				buttonID=jiaodian_qiandao_qiandao;
 				for(int i=0;i<StartHUD.Instance.fengmian_qiandao_shou.Length;i++){
 					if(i!=buttonID){
 						StartHUD.Instance.fengmian_qiandao_shou[i].SetActive(false);
@@ -266,9 +264,9 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 3:
+			case SHEZHI:
 				buttonTempID=buttonID;
-				buttonID=jiaodian_fengmian_shezhi;
+				buttonID=jiaodian_shezhi_shezhi;
 				for(int i=0;i<StartHUD.Instance.fengmian_shezhi_shou.Length;i++){
 					if(i!=buttonID){
 						StartHUD.Instance.fengmian_shezhi_shou[i].SetActive(false);
@@ -278,9 +276,9 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 				break;
 			// Screen 4 has no navigation and no action in this class.
-			case 4:
+			case DUIHUAN:
 				break;
-			case 5:
+			case TUICHUYOUXI:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_tuichu_queding;
 				for(int i=0;i<StartHUD.Instance.fengmian_tuichu_shou.Length;i++){
@@ -291,7 +289,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 6:
+			case LOBBY:
 				uiTempID=uiID;
 				buttonTempID=buttonID;
 				buttonID=jiaodian_lobby_chuangguan;
@@ -303,12 +301,12 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 7:
+			case MAP:
 				uiTempID=uiID;
 				buttonTempID=buttonID;
 				// Focus opens on the current level. For example, guanNum 0 gives id 3 (level1) and
 				// guanNum 35 gives id 38 (level36).
-				buttonID=Map.Instance.guanNum+3;
+				buttonID=Map.Instance.guanNum+jiaodian_map_level1;
 				for(int i=0;i<Map.Instance.map_shou.Length;i++){
 					if(i!=buttonID){
 						Map.Instance.map_shou[i].SetActive(false);
@@ -317,7 +315,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 8:
+			case XIANGQING:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_map_xiangqing_kaishizhandou;
 				// Screens 8 and 9 draw into the same map_shou array as the map, so the map's
@@ -330,7 +328,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 9:
+			case YINGCHUANG:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_map_yingchuang_yingchuang;
 				for(int i=0;i<Map.Instance.map_shou.Length;i++){
@@ -341,7 +339,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 10: 
+			case GAME:
 				uiTempID=uiID;
 				buttonTempID=buttonID;
 				// In-game focus opens on the hudun button, and left or right toggles it with
@@ -355,7 +353,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 11:
+			case PAUSE:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_game_pause_jixuyouxi;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -366,7 +364,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 12:
+			case DAOJUBUZU:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_game_daojubuzu_bianshen;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -377,7 +375,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 13:
+			case WIN:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_game_win_jixu;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -388,7 +386,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 14:
+			case LOSE:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_game_lose_qushengji;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -399,7 +397,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 15:
+			case YUANDIFUHUO:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_game_yuandifuhuo_ok;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -410,7 +408,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 16:
+			case CHOUJIANG:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_game_choujiang_item1;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -421,7 +419,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 17:
+			case GAME_NULL:
 				buttonTempID=buttonID;
 				// id 24 is the idle focus. If game_shou has no element 24, no marker is shown.
 				buttonID=jiaodian_game_null;
@@ -433,7 +431,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 18:
+			case SHOP_GOLD:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_shop_gold_item1;
 				for(int i=0;i<Shop.Instance.gold_shou.Length;i++){
@@ -444,7 +442,7 @@ public class TVButtonSprite : MonoBehaviour {
 					}
 				}
 				break;
-			case 19:
+			case SHOP_DIAMOND:
 				buttonTempID=buttonID;
 				buttonID=jiaodian_shop_diamond_item1;
 				for(int i=0;i<Shop.Instance.diamond_shou.Length;i++){
@@ -473,11 +471,11 @@ public class TVButtonSprite : MonoBehaviour {
 
 	public void up(){
 		switch(uiID){
-		case 1:
+		case FENGMIAN:
 			break;
-		case 2:
+		case QIANDAO:
 			// This moves toward 0 and stops at the first button.
-			if(buttonID>jiaodian_fengmian_qiandao){
+			if(buttonID>jiaodian_qiandao_close){
 				buttonID--;
 				for(int i=0;i<StartHUD.Instance.fengmian_qiandao_shou.Length;i++){
 					if(i!=buttonID){
@@ -488,7 +486,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 3:
+		case SHEZHI:
 			// The two sound toggles form a column over close: yinxiao goes to yinyue, then yinyue
 			// goes to close. All other buttons step down by one id.
 			if(buttonID==jiaodian_shezhi_yinxiao){
@@ -506,11 +504,11 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 4:
+		case DUIHUAN:
 			break;
-		case 5:
+		case TUICHUYOUXI:
 			break;
-		case 6:
+		case LOBBY:
 			// From chuangguan, up goes to the first action that still applies, in this order: buy
 			// if not owned, zhuangbei if not equipped, up if below max level, else zuanshi.
 			if(buttonID==jiaodian_lobby_chuangguan){
@@ -620,11 +618,11 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 7:
+		case MAP:
 			// Up from the difficulty row goes back to the current level. Up from any level goes to
 			// the back button.
 			if(buttonID>jiaodian_map_level36&&buttonID<jiaodian_map_xiangqing_close){
-				buttonID=Map.Instance.guanNum+3;
+				buttonID=Map.Instance.guanNum+jiaodian_map_level1;
 			}else if(buttonID>jiaodian_map_zuanshi&&buttonID<jiaodian_map_putong){
 				buttonID=jiaodian_map_fanhui;
 			}
@@ -636,7 +634,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 8:
+		case XIANGQING:
 			if(buttonID==jiaodian_map_xiangqing_kaishizhandou){
 				// The first buy slot is skipped when itemNum[0] > 0.
 				if(GameData.itemNum[0]>0){
@@ -656,11 +654,11 @@ public class TVButtonSprite : MonoBehaviour {
 			}
 
 			break;
-		case 9:
+		case YINGCHUANG:
 			break;
-		case 10:
+		case GAME:
 			break;
-		case 11:
+		case PAUSE:
 			// The pause layout puts yinyue above yinxiao, and both sit above the row holding
 			// jixuyouxi and fanhui.
 			if(buttonID==jiaodian_game_pause_jixuyouxi||buttonID==jiaodian_game_pause_fanhui){
@@ -676,7 +674,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 12:
+		case DAOJUBUZU:
 			if(buttonID==jiaodian_game_daojubuzu_bianshen||buttonID==jiaodian_game_daojubuzu_hudun){
 				buttonID=jiaodian_game_daojubuzu_close;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -688,9 +686,9 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 13:
+		case WIN:
 			break;
-		case 14:
+		case LOSE:
 			if(buttonID==jiaodian_game_lose_zaicitiaozhan||buttonID==jiaodian_game_lose_qushengji){
 				buttonID=jiaodian_game_lose_bianshen;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -702,7 +700,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 15:
+		case YUANDIFUHUO:
 			if(buttonID==jiaodian_game_yuandifuhuo_ok){
 				buttonID=jiaodian_game_yuandifuhuo_close;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -714,7 +712,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 16:
+		case CHOUJIANG:
 			// Without quanbugoumai, up, down, left and right all walk the ids linearly from close
 			// (14) to item6 (20). With it, they only switch between close and goumai.
 			if(!GameHUD.Instance.quanbugoumai.activeSelf){
@@ -734,11 +732,11 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 17:
+		case GAME_NULL:
 			// Screen 17 moves no focus and only records the held direction for other code to read.
 			fangxiang=FANGXIANG_UP;
 			break;
-		case 18:
+		case SHOP_GOLD:
 			// Up from any shop item jumps to close.
 			if(buttonID>jiaodian_shop_gold_close&&buttonID<=jiaodian_shop_gold_item4){
 				buttonID=jiaodian_shop_gold_close;
@@ -751,7 +749,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 19:
+		case SHOP_DIAMOND:
 			if(buttonID>jiaodian_shop_diamond_close&&buttonID<=jiaodian_shop_diamond_item4){
 				buttonID=jiaodian_shop_diamond_close;
 				for(int i=0;i<Shop.Instance.diamond_shou.Length;i++){
@@ -773,9 +771,9 @@ public class TVButtonSprite : MonoBehaviour {
 
 	public void down(){
 		switch(uiID){
-		case 1:
+		case FENGMIAN:
 			break;
-		case 2:
+		case QIANDAO:
 			// This moves toward qiandao_qiandao (2) and stops there.
 			if(buttonID<jiaodian_qiandao_qiandao){
 				buttonID++;
@@ -788,7 +786,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 3:
+		case SHEZHI:
 			if(buttonID==jiaodian_shezhi_yinyue){
 				buttonID=jiaodian_shezhi_yinxiao;
 			}else if(buttonID<jiaodian_shezhi_youjian){
@@ -802,11 +800,11 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 4:
+		case DUIHUAN:
 			break;
-		case 5:
+		case TUICHUYOUXI:
 			break;
-		case 6:
+		case LOBBY:
 			// Down from zuanshi mirrors up from chuangguan: the same action chain runs, but it
 			// ends at chuangguan.
 			if(buttonID==jiaodian_lobby_zuanshi){
@@ -929,11 +927,11 @@ public class TVButtonSprite : MonoBehaviour {
 			}
 
 			break;
-		case 7:
+		case MAP:
 			// Down from the top row goes to the current level, and down from a level goes to
 			// putong.
 			if(buttonID>=jiaodian_map_fanhui&&buttonID<jiaodian_map_level1){
-				buttonID=Map.Instance.guanNum+3;
+				buttonID=Map.Instance.guanNum+jiaodian_map_level1;
 			}else if(buttonID>jiaodian_map_zuanshi&&buttonID<jiaodian_map_putong){
 				buttonID=jiaodian_map_putong;
 			}
@@ -945,7 +943,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 8:
+		case XIANGQING:
 			if(buttonID==jiaodian_map_xiangqing_close){
 				// The same skip of the first buy slot applies here as for up.
 				if(GameData.itemNum[0]>0){
@@ -965,11 +963,11 @@ public class TVButtonSprite : MonoBehaviour {
 			}
 
 			break;
-		case 9:
+		case YINGCHUANG:
 			break;
-		case 10:
+		case GAME:
 			break;
-		case 11:
+		case PAUSE:
 			if(buttonID==jiaodian_game_pause_yinxiao){
 				buttonID=jiaodian_game_pause_jixuyouxi;
 			}else if(buttonID==jiaodian_game_pause_yinyue){
@@ -983,7 +981,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 12:
+		case DAOJUBUZU:
 			// Down from close lands on bianshen, the left one of the two buy buttons.
 			if(buttonID==jiaodian_game_daojubuzu_close){
 				buttonID=jiaodian_game_daojubuzu_bianshen;
@@ -996,9 +994,9 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}	
 			break;
-		case 13:
+		case WIN:
 			break;
-		case 14:
+		case LOSE:
 			// Both lower buttons go up to zaicitiaozhan.
 			if(buttonID==jiaodian_game_lose_hudun||buttonID==jiaodian_game_lose_bianshen){
 				buttonID=jiaodian_game_lose_zaicitiaozhan;
@@ -1011,7 +1009,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 15:
+		case YUANDIFUHUO:
 			if(buttonID==jiaodian_game_yuandifuhuo_close){
 				buttonID=jiaodian_game_yuandifuhuo_ok;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -1023,7 +1021,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 16:
+		case CHOUJIANG:
 			if(!GameHUD.Instance.quanbugoumai.activeSelf){
 				// Down and right stop at item6 and never step into goumai (21).
 				if(buttonID<jiaodian_game_choujiang_item6){
@@ -1042,10 +1040,10 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 17:
+		case GAME_NULL:
 			fangxiang=FANGXIANG_DOWN;
 			break;
-		case 18:
+		case SHOP_GOLD:
 			// Down from close enters the item row at item1.
 			if(buttonID==jiaodian_shop_gold_close){
 				buttonID=jiaodian_shop_gold_item1;
@@ -1058,7 +1056,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 19:
+		case SHOP_DIAMOND:
 			if(buttonID==jiaodian_shop_diamond_close){
 				buttonID=jiaodian_shop_diamond_item1;
 				for(int i=0;i<Shop.Instance.diamond_shou.Length;i++){
@@ -1080,7 +1078,7 @@ public class TVButtonSprite : MonoBehaviour {
 
 	public void left(){
 		switch(uiID){
-		case 1:
+		case FENGMIAN:
 			// The bound is qiandao (0), the leftmost cover button.
 			if(buttonID>jiaodian_fengmian_qiandao){
 				buttonID--;
@@ -1093,8 +1091,8 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 2:
-			if(buttonID>jiaodian_fengmian_qiandao){
+		case QIANDAO:
+			if(buttonID>jiaodian_qiandao_close){
 				buttonID--;
 				for(int i=0;i<StartHUD.Instance.fengmian_qiandao_shou.Length;i++){
 					if(i!=buttonID){
@@ -1105,7 +1103,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 3:
+		case SHEZHI:
 			if(buttonID==jiaodian_shezhi_yinyue||buttonID==jiaodian_shezhi_yinxiao){
 				buttonID=jiaodian_shezhi_shezhi;
 				for(int i=0;i<StartHUD.Instance.fengmian_shezhi_shou.Length;i++){
@@ -1117,9 +1115,9 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 4:
+		case DUIHUAN:
 			break;
-		case 5:
+		case TUICHUYOUXI:
 			if(buttonID>jiaodian_tuichu_queding){
 				buttonID--;
 				for(int i=0;i<StartHUD.Instance.fengmian_tuichu_shou.Length;i++){
@@ -1131,7 +1129,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 6:
+		case LOBBY:
 			// On the top row, left walks 2 to 1 to 0.
 			if(buttonID>jiaodian_lobby_fanhui&&buttonID<jiaodian_lobby_hero1){
 				buttonID--;
@@ -1177,7 +1175,7 @@ public class TVButtonSprite : MonoBehaviour {
 			}
 
 			break;
-		case 7:
+		case MAP:
 			// On the difficulty row, left moves from yingxiong to putong.
 			if(buttonID>jiaodian_map_putong&&buttonID<jiaodian_map_xiangqing_close){
 				buttonID--;
@@ -1196,7 +1194,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 8:
+		case XIANGQING:
 			// As for up and down, the first buy slot is skipped when itemNum[0] > 0.
 			if(GameData.itemNum[0]>0){
 				if(buttonID>jiaodian_map_xiangqing_buyItem2&&buttonID<jiaodian_map_xiangqing_kaishizhandou){
@@ -1215,7 +1213,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 9:
+		case YINGCHUANG:
 			if(buttonID==jiaodian_map_yingchuang_qushengji){
 				buttonID=jiaodian_map_yingchuang_yingchuang;
 				for(int i=0;i<Map.Instance.map_shou.Length;i++){
@@ -1227,7 +1225,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 10:
+		case GAME:
 			if(buttonID==jiaodian_game_bianshen){
 				buttonID=jiaodian_game_hudun;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -1239,7 +1237,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 11:
+		case PAUSE:
 			if(buttonID==jiaodian_game_pause_jixuyouxi){
 				buttonID=jiaodian_game_pause_fanhui;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -1251,7 +1249,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}	
 			break;
-		case 12:
+		case DAOJUBUZU:
 			if(buttonID==jiaodian_game_daojubuzu_hudun){
 				buttonID=jiaodian_game_daojubuzu_bianshen;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -1263,9 +1261,9 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}	
 			break;
-		case 13:
+		case WIN:
 			break;
-		case 14:
+		case LOSE:
 			// The lose dialog is a 2x2 grid: bianshen|hudun above zaicitiaozhan|qushengji.
 			if(buttonID==jiaodian_game_lose_hudun){
 				buttonID=jiaodian_game_lose_bianshen;
@@ -1280,9 +1278,9 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 15:
+		case YUANDIFUHUO:
 			break;
-		case 16:
+		case CHOUJIANG:
 			if(!GameHUD.Instance.quanbugoumai.activeSelf){
 				if(buttonID>jiaodian_game_choujiang_close){
 					buttonID--;
@@ -1300,10 +1298,10 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 17:
+		case GAME_NULL:
 			fangxiang=FANGXIANG_LEFT;
 			break;
-		case 18:
+		case SHOP_GOLD:
 			// Left stops at item1. Close is reached only with up.
 			if(buttonID>jiaodian_shop_gold_item1){
 				buttonID--;
@@ -1316,7 +1314,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 19:
+		case SHOP_DIAMOND:
 			if(buttonID>jiaodian_shop_diamond_item1){
 				buttonID--;
 				for(int i=0;i<Shop.Instance.diamond_shou.Length;i++){
@@ -1337,7 +1335,7 @@ public class TVButtonSprite : MonoBehaviour {
 
 	public void right(){
 		switch(uiID){
-		case 1:
+		case FENGMIAN:
 			// This moves toward kaishiyouxi (2).
 			if(buttonID<jiaodian_fengmian_kaishiyouxi){
 				buttonID++;
@@ -1350,7 +1348,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 2:
+		case QIANDAO:
 			if(buttonID<jiaodian_qiandao_qiandao){
 				buttonID++;
 				for(int i=0;i<StartHUD.Instance.fengmian_qiandao_shou.Length;i++){
@@ -1362,7 +1360,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 3:
+		case SHEZHI:
 			if(buttonID==jiaodian_shezhi_shezhi){
 				buttonID=jiaodian_shezhi_yinyue;
 				for(int i=0;i<StartHUD.Instance.fengmian_shezhi_shou.Length;i++){
@@ -1374,9 +1372,9 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 4:
+		case DUIHUAN:
 			break;
-		case 5:
+		case TUICHUYOUXI:
 			if(buttonID<jiaodian_tuichu_fanhui){
 				buttonID++;
 				for(int i=0;i<StartHUD.Instance.fengmian_tuichu_shou.Length;i++){
@@ -1388,7 +1386,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 6:
+		case LOBBY:
 			// Right walks along the top row from 0 to zuanshi.
 			if(buttonID<jiaodian_lobby_zuanshi){
 				buttonID++;
@@ -1463,7 +1461,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 7:
+		case MAP:
 			// On the difficulty row, right moves from putong to yingxiong.
 			if(buttonID>jiaodian_map_level36&&buttonID<jiaodian_map_yingxiong){
 				buttonID++;
@@ -1481,7 +1479,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 8:
+		case XIANGQING:
 			// buyItem4 can be reached only while the fourth item object is shown. Otherwise right
 			// stops at buyItem3.
 			if(Map.Instance.item[3].activeSelf){
@@ -1501,7 +1499,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 9:
+		case YINGCHUANG:
 			if(buttonID==jiaodian_map_yingchuang_yingchuang){
 				buttonID=jiaodian_map_yingchuang_qushengji;
 				for(int i=0;i<Map.Instance.map_shou.Length;i++){
@@ -1513,7 +1511,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 10:
+		case GAME:
 			if(buttonID==jiaodian_game_hudun){
 				buttonID=jiaodian_game_bianshen;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -1525,7 +1523,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 11:
+		case PAUSE:
 			if(buttonID==jiaodian_game_pause_fanhui){
 				buttonID=jiaodian_game_pause_jixuyouxi;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -1537,7 +1535,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}	
 			break;
-		case 12:
+		case DAOJUBUZU:
 			if(buttonID==jiaodian_game_daojubuzu_bianshen){
 				buttonID=jiaodian_game_daojubuzu_hudun;
 				for(int i=0;i<GameHUD.Instance.game_shou.Length;i++){
@@ -1549,9 +1547,9 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}	
 			break;
-		case 13:
+		case WIN:
 			break;
-		case 14:
+		case LOSE:
 			if(buttonID==jiaodian_game_lose_bianshen){
 				buttonID=jiaodian_game_lose_hudun;
 			}else if(buttonID==jiaodian_game_lose_zaicitiaozhan){
@@ -1565,9 +1563,9 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 15:
+		case YUANDIFUHUO:
 			break;
-		case 16:
+		case CHOUJIANG:
 			if(!GameHUD.Instance.quanbugoumai.activeSelf){
 				if(buttonID<jiaodian_game_choujiang_item6){
 					buttonID++;
@@ -1585,10 +1583,10 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 17:
+		case GAME_NULL:
 			fangxiang=FANGXIANG_RIGHT;
 			break;
-		case 18:
+		case SHOP_GOLD:
 			if(buttonID<jiaodian_shop_gold_item4){
 				buttonID++;
 				for(int i=0;i<Shop.Instance.gold_shou.Length;i++){
@@ -1600,7 +1598,7 @@ public class TVButtonSprite : MonoBehaviour {
 				}
 			}
 			break;
-		case 19:
+		case SHOP_DIAMOND:
 			if(buttonID<jiaodian_shop_diamond_item4){
 				buttonID++;
 				for(int i=0;i<Shop.Instance.diamond_shou.Length;i++){
@@ -2031,60 +2029,60 @@ public class TVButtonSprite : MonoBehaviour {
 	/// </summary>
 	public void ok(){
 		switch(uiID){
-		case 1:
+		case FENGMIAN:
 			fengmianOK();
 			break;
-		case 2:
+		case QIANDAO:
 			qiandaoOK();
 			break;
-		case 3:
+		case SHEZHI:
 			shezhiOK();
 			break;
-		case 4:
+		case DUIHUAN:
 			break;
-		case 5:
+		case TUICHUYOUXI:
 			tuichuOK();
 			break;
-		case 6:
+		case LOBBY:
 			lobbyOK();
 			break;
-		case 7:
+		case MAP:
 			mapOK();
 			break;
-		case 8:
+		case XIANGQING:
 			xiangqingOK();
 			break;
-		case 9:
+		case YINGCHUANG:
 			yingchuangOK();
 			break;
-		case 10:
+		case GAME:
 			gameOK();
 			break;
-		case 11:
+		case PAUSE:
 			pauseOK();
 			break;
-		case 12:
+		case DAOJUBUZU:
 			daojubuzuOK();
 			break;
-		case 13:
+		case WIN:
 			winOK();
 			break;
-		case 14:
+		case LOSE:
 			loseOK();
 			break;
-		case 15:
+		case YUANDIFUHUO:
 			yuandifuhuoOK();
 			break;
-		case 16:
+		case CHOUJIANG:
 			choujiangOK();
 			break;
-		case 17:
+		case GAME_NULL:
 			gameNullOK();
 			break;
-		case 18:
+		case SHOP_GOLD:
 			goldOK();
 			break;
-		case 19:
+		case SHOP_DIAMOND:
 			diamondOK();
 			break;
 		case 20:
@@ -2101,62 +2099,62 @@ public class TVButtonSprite : MonoBehaviour {
 	public void back(){
 		Debug.Log("uiID======================================"+uiID);
 		switch(uiID){
-		case 1:
+		case FENGMIAN:
 			StartHUD.Instance.openTuichu();
 			break;
-		case 2:
+		case QIANDAO:
 			StartHUD.Instance.closeQiandao();
 			break;
-		case 3:
+		case SHEZHI:
 			StartHUD.Instance.closeShezhi();
 			break;
-		case 4:
+		case DUIHUAN:
 			break;
-		case 5:
+		case TUICHUYOUXI:
 			StartHUD.Instance.closeTuichu();
 			break;
-		case 6:
+		case LOBBY:
 			Lobby.Instance.back();
 			break;
-		case 7:
+		case MAP:
 			Map.Instance.back();
 			break;
-		case 8:
+		case XIANGQING:
 			Map.Instance.closeLevelInfo();
 			break;
-		case 9:
+		case YINGCHUANG:
 			Map.Instance.backUp();
 			break;
-		case 10:
+		case GAME:
 			setUiID(GAME_NULL,0);
 			break;
-		case 11:
+		case PAUSE:
 			GameHUD.Instance.closePause();
 			break;
-		case 12:
+		case DAOJUBUZU:
 			GameHUD.Instance.closeDaojubuzu();
 			break;
-		case 13:
+		case WIN:
 			GameHUD.Instance.backMap();
 			break;
-		case 14:
+		case LOSE:
 			GameHUD.Instance.backLobbyUp();
 			break;
-		case 15:
+		case YUANDIFUHUO:
 			GameHUD.Instance.closeFuhuo();
 			break;
-		case 16:
+		case CHOUJIANG:
 			if(GameHUD.Instance.quanbugoumai.activeSelf){
 				GameHUD.Instance.closeChoujiang();
 			}
 			break;
-		case 17:
+		case GAME_NULL:
 			GameHUD.Instance.openPause();
 			break;
-		case 18:
+		case SHOP_GOLD:
 			Shop.Instance.closeShop(0);
 			break;
-		case 19:
+		case SHOP_DIAMOND:
 			Shop.Instance.closeShop(1);
 			break;
 		case 20:

@@ -8,7 +8,7 @@ public class UIXipai : MonoBehaviour
     public void OnComplete()
     {
         GameHUD.Instance.actionEnd = true;
-        TVButtonSprite.Instance.setUiID(16, 0);
+        TVButtonSprite.Instance.setUiID(TVButtonSprite.CHOUJIANG, 0);
     }
 
     
