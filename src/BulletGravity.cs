@@ -13,7 +13,7 @@ public class BulletGravity : MonoBehaviour
 
 	private void Start()
 	{
-		myTransform = base.transform;
+		myTransform = transform;
 	}
 
 	private void Update()

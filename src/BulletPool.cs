@@ -24,7 +24,7 @@ public class BulletPool : MonoBehaviour
 
 	GameObject Copy(BulletObject b)
 	{
-		GameObject go = Instantiate(b.prefab) as GameObject;
+		GameObject go = Instantiate(b.prefab);
 		go.SetActive(false);
 		return go;
 	}

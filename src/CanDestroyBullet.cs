@@ -20,7 +20,7 @@ public class CanDestroyBullet : MonoBehaviour
 	{
 		if (bullet.curHp <= 0)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 

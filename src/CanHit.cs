@@ -75,7 +75,7 @@ public class CanHit : MonoBehaviour {
             PlaneM plane = other.GetComponent<PlaneM>();
             plane.Hit(damage);
 
-            GameObject bomb = Instantiate (PlaneAssetManage.bomb) as GameObject;
+            GameObject bomb = Instantiate (PlaneAssetManage.bomb);
             bomb.transform.position = transform.position;
             Destroy (bomb, 0.3f);
             Destroy (gameObject);
@@ -87,7 +87,7 @@ public class CanHit : MonoBehaviour {
             //护盾挂在飞机子节点下
             PlaneM plane = other.transform.parent.parent.GetComponent<PlaneM>();
             plane.Hit(damage);
-            GameObject bomb = Instantiate(PlaneAssetManage.bomb) as GameObject;
+            GameObject bomb = Instantiate(PlaneAssetManage.bomb);
             bomb.transform.position = transform.position;
             Destroy(bomb, 0.3f);
             Destroy(gameObject);

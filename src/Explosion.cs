@@ -33,7 +33,7 @@ public class Explosion : MonoBehaviour
 	private void Start()
 	{
 		timerD = duration;
-		myTransform = base.transform;
+		myTransform = transform;
 		stopHurt = false;
 		// Only Enemy and Player set a mask. Any other type leaves it empty, so nothing is hit.
 		if (bulletType == BulletType.Enemy)

@@ -47,7 +47,7 @@ public class Laser : MonoBehaviour
 	{
 		timer = 0f;
 		boundTimer = 0f;
-		myTransform = base.transform;
+		myTransform = transform;
 		changeScale = myTransform.localScale;
 		if (bulletType == BulletType.Enemy)
 		{
@@ -86,7 +86,7 @@ public class Laser : MonoBehaviour
 	private void Update()
 	{
 		// A paused level freezes beam damage and all timers.
-		if ((bool)LevelControl._Instance && LevelControl._Instance.isPause)
+		if (LevelControl._Instance != null && LevelControl._Instance.isPause)
 		{
 			return;
 		}
@@ -111,7 +111,7 @@ public class Laser : MonoBehaviour
 					{
 						hit.transform.GetComponent<CanHit>().Hit();
 					}
-					else if ((bool)hit.transform.GetComponent<PlaneM>() && !hit.transform.GetComponent<PlaneM>().isBulletNull)
+					else if (hit.transform.GetComponent<PlaneM>() != null && !hit.transform.GetComponent<PlaneM>().isBulletNull)
 					{
 						hit.transform.GetComponent<PlaneM>().Hit(damage);
 					}
@@ -130,24 +130,24 @@ public class Laser : MonoBehaviour
 			myTransform.localScale = changeScale;
 			return;
 		}
-		float num = 0f;
+		float beamLength = 0f;
 		// Reset every frame to the full length, then cut short at a bound if one is hit.
 		maxDistance = 15f;
 		if (Physics.BoxCast(myTransform.position, new Vector3(0f, collisonLength, collisonLength), myTransform.right, out hit, Quaternion.identity, maxDistance, boundLayer) && hit.transform.gameObject.layer == LayerMask.NameToLayer("Bound"))
 		{
 			maxDistance = hit.distance;
-			num = maxDistance;
+			beamLength = maxDistance;
 			// Spawns a bound impact effect once per damageInterval. Each effect lasts interval +
 			// 0.2 s so consecutive effects overlap.
 			if (boundTimer <= 0f)
 			{
 				if (hitEffect != null)
 				{
-					GameObject gameObject = Object.Instantiate(hitEffect, hit.point, Quaternion.identity) as GameObject;
-					if (gameObject.GetComponent<LaserDestroy>() != null)
+					GameObject boundEffect = Instantiate(hitEffect, hit.point, Quaternion.identity);
+					if (boundEffect.GetComponent<LaserDestroy>() != null)
 					{
-						gameObject.GetComponent<LaserDestroy>().destroyTime = damageInterval + 0.2f;
-						gameObject.GetComponent<LaserDestroy>().DoDestroy();
+						boundEffect.GetComponent<LaserDestroy>().destroyTime = damageInterval + 0.2f;
+						boundEffect.GetComponent<LaserDestroy>().DoDestroy();
 					}
 				}
 				boundTimer = damageInterval;
@@ -163,18 +163,18 @@ public class Laser : MonoBehaviour
 			{
 				// Only an enemy with ID 201 stops the beam at its hit point. Other enemies let it
 				// pass at full length.
-				num = ((hit.transform.gameObject.GetComponent<Enemy>().ID != 201) ? maxDistance : hit.distance);
+				beamLength = ((hit.transform.gameObject.GetComponent<Enemy>().ID != 201) ? maxDistance : hit.distance);
 			}
 			else
 			{
-				num = maxDistance;
+				beamLength = maxDistance;
 			}
 		}
 		else
 		{
-			num = maxDistance;
+			beamLength = maxDistance;
 		}
-		changeScale.x = num / uvTransforms[0].localScale.x;
+		changeScale.x = beamLength / uvTransforms[0].localScale.x;
 		myTransform.localScale = changeScale;
 		if (dontStretchUV)
 		{
@@ -183,10 +183,10 @@ public class Laser : MonoBehaviour
 				materials[j].mainTextureScale = new Vector2(myTransform.localScale.x, 1f);
 			}
 		}
-		// Every collider along the visible length num is gathered. All of them share the same
+		// Every collider along the visible beam length is gathered. All of them share the same
 		// damage tick.
-		hits = Physics.BoxCastAll(myTransform.position, new Vector3(0f, collisonLength, collisonLength), myTransform.right, Quaternion.identity, num, layer);
-		Debug.DrawRay(myTransform.position, myTransform.right * num);
+		hits = Physics.BoxCastAll(myTransform.position, new Vector3(0f, collisonLength, collisonLength), myTransform.right, Quaternion.identity, beamLength, layer);
+		Debug.DrawRay(myTransform.position, myTransform.right * beamLength);
 		if (hits.Length != 0)
 		{
 			for (int k = 0; k < hits.Length; k++)
@@ -199,17 +199,17 @@ public class Laser : MonoBehaviour
 					}
 					else
 					{
-						if ((bool)hits[k].transform.GetComponent<PlaneM>() && !hits[k].transform.GetComponent<PlaneM>().isBulletNull)
+						if (hits[k].transform.GetComponent<PlaneM>() != null && !hits[k].transform.GetComponent<PlaneM>().isBulletNull)
 						{
 							hits[k].transform.GetComponent<PlaneM>().Hit(damage);
 						}
 						if (hitEffect != null)
 						{
-							GameObject gameObject2 = Object.Instantiate(hitEffect, hits[k].point, Quaternion.identity) as GameObject;
-							if (gameObject2.GetComponent<LaserDestroy>() != null)
+							GameObject targetEffect = Instantiate(hitEffect, hits[k].point, Quaternion.identity);
+							if (targetEffect.GetComponent<LaserDestroy>() != null)
 							{
-								gameObject2.GetComponent<LaserDestroy>().destroyTime = damageInterval + 0.1f;
-								gameObject2.GetComponent<LaserDestroy>().DoDestroy();
+								targetEffect.GetComponent<LaserDestroy>().destroyTime = damageInterval + 0.1f;
+								targetEffect.GetComponent<LaserDestroy>().DoDestroy();
 							}
 						}
 					}

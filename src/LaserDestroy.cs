@@ -9,6 +9,6 @@ public class LaserDestroy : MonoBehaviour
 
 	public void DoDestroy()
 	{
-		Object.Destroy(base.gameObject, destroyTime);
+		Destroy(gameObject, destroyTime);
 	}
 }

@@ -9,12 +9,12 @@ public class LaserFollow : MonoBehaviour
 
 	private void Start()
 	{
-		myTransform = base.transform;
+		myTransform = transform;
 	}
 
 	private void Update()
 	{
 		// This needs PresentPlayer._Instance to exist, because it has no null check.
-		base.transform.position = new Vector3(myTransform.position.x, PresentPlayer._Instance.transform.position.y - 0.6f, myTransform.position.z);
+		transform.position = new Vector3(myTransform.position.x, PresentPlayer._Instance.transform.position.y - 0.6f, myTransform.position.z);
 	}
 }

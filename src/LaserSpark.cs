@@ -19,6 +19,6 @@ public class LaserSpark : MonoBehaviour
 	{
 		// Yoyo with -1 loops runs every 0.08 s, shaped by curve. Reading materials[0] gives the
 		// renderer's own material instance.
-		ShortcutExtensions.DOColor(mr.materials[0], new Color(1f, 1f, 1f, 0f), "_TintColor", 0.08f).SetLoops(-1, LoopType.Yoyo).SetEase(curve);
+		mr.materials[0].DOColor(new Color(1f, 1f, 1f, 0f), "_TintColor", 0.08f).SetLoops(-1, LoopType.Yoyo).SetEase(curve);
 	}
 }

@@ -29,7 +29,7 @@ public class LoadModelUI : MonoBehaviour {
 
     public void LoadModelIE()
     {
-        GameObject instanceHero = Instantiate(player);
+        Instantiate(player);
         GameObject obj = null;
         for (int i = 0; i < Model.Length; i++)
         {

@@ -48,7 +48,7 @@ public class Player5Animator : MonoBehaviour
 	private void Update()
 	{
 		// With no PresentPlayer instance, the current controller is kept.
-		if ((bool)PresentPlayer._Instance)
+		if (PresentPlayer._Instance != null)
 		{
 			if (PresentPlayer._Instance.currentBullet[0] == 0)
 			{

@@ -40,12 +40,12 @@ public class SceneController : MonoBehaviour {
         }
         curMap = new GameObject[2];//新建集合为要遍历的
         // Levels in the table are keyed one higher than guanID, so guanID 0 looks up level 1.
-        GameObject map = Instantiate (createPrefabs [levelToID[GameData.guanID+1]]) as GameObject;//生成第一段道具
+        GameObject map = Instantiate (createPrefabs [levelToID[GameData.guanID+1]]);//生成第一段道具
 		map.transform.SetParent (transform);
         map.transform.localPosition = new Vector3(0, 0.25f, 0);
 
         curMap[0] = map;//放到该集合中
-        GameObject map1 = Instantiate(createPrefabs [levelToID[GameData.guanID+1]])as GameObject;//生成第二段道具
+        GameObject map1 = Instantiate(createPrefabs [levelToID[GameData.guanID+1]]);//生成第二段道具
 		// The second copy starts at the first copy's End point so the two segments join
 		// seamlessly.
 		map1.transform.position = curMap [0].transform.Find ("End").transform.position;

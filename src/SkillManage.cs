@@ -17,7 +17,7 @@ public class SkillManage : MonoBehaviour
 
 	public void hudun()
 	{
-		GameObject go = Instantiate(shield) as GameObject;
+		GameObject go = Instantiate(shield);
 		go.transform.SetParent(PresentPlayer._Instance.transform);
 		go.transform.localPosition = Vector3.zero;
 		go.SetActive(true);
