@@ -9,7 +9,7 @@ public class Lobby : MonoBehaviour {
 
 	public int heroID,fuwuqiID,liaojiID;
 	public int heroType;//0普通 1武灵形态
-	public int xiangqingID;//0英雄 1服务器 2僚机
+	public int xiangqingID;//0英雄 1副武器 2僚机
 	public int xiangqingCommand;//详情打开时为2
 
 	public Scrollbar[] listScrollbar;

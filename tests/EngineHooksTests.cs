@@ -58,6 +58,6 @@ public class EngineHooksTests {
 		Assert.Equal(new[] { Animator.StringToHash("Chuchang"), Animator.StringToHash("Chuchang") }, ui.GetComponent<Animator>().triggers);
 
 		PlayerSkeleton skeleton = Scenes.Make<PlayerSkeleton>("Skeleton");
-		Assert.Same(skeleton, PlayerSkeleton._Instrance);
+		Assert.Same(skeleton, PlayerSkeleton._Instance);
 	}
 }
