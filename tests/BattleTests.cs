@@ -1,4 +1,4 @@
-// Jobs 12 and 13: flying by remote inside the bounds, and the weapons (pool, Laser, Explosion, bombs, TNT, shootable and falling shots) in a loaded Game scene.
+// Tests of flying by remote inside the bounds, and the weapons (pool, Laser, Explosion, bombs, TNT, shootable and falling shots) in a loaded Game scene.
 using UnityEngine;
 using Xunit;
 
@@ -16,7 +16,7 @@ public class BattleTests {
 	}
 
 	[Fact]
-	public void Job12_FlyByRemoteInsideBounds() {
+	public void FlyByRemoteInsideBounds() {
 		Game();
 		Transform p = PresentPlayer._Instance.transform;
 		Kit.Keys("back", "up", "wait 10");
@@ -35,7 +35,7 @@ public class BattleTests {
 	}
 
 	[Fact]
-	public void Job13_PooledShotsHitPlanes() {
+	public void PooledShotsHitPlanes() {
 		Game();
 		PlaneM boss = LevelManage._instance.bossPlane;
 		GameObject shot = BulletPool.Instance.GetBullet(0, boss.transform.position + Vector3.left * 1.3f, Quaternion.identity);
@@ -168,7 +168,7 @@ public class BattleTests {
 	}
 
 	[Fact]
-	public void Job13_LaserFollowSparkDestroyUVScroll() {
+	public void LaserFollowSparkDestroyUVScroll() {
 		Game();
 		Transform p = PresentPlayer._Instance.transform;
 		LaserFollow f = Scenes.Make<LaserFollow>("Follow", null, l => l.transform.position = At(3));

@@ -11,7 +11,7 @@ public class CoverShopTests {
 	}
 
 	[Fact]
-	public void Job1_CoverFocusOkAndBack() {
+	public void CoverFocusOkAndBack() {
 		StartHUD.startMusic = true;
 		Music.Instance().curMusic = -1;
 		StartHUD h = Cover();
@@ -34,7 +34,7 @@ public class CoverShopTests {
 	}
 
 	[Fact]
-	public void Job2_SignInOnceADayAndMakeUp() {
+	public void SignInOnceADayAndMakeUp() {
 		Cover();
 		PlayerPrefs.SetInt("qiandaoDay", 0);
 		PlayerPrefs.SetString("qiandaoDate", DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd"));
@@ -55,7 +55,7 @@ public class CoverShopTests {
 	}
 
 	[Fact]
-	public void Job3_SettingsTabsAndSwitches() {
+	public void SettingsTabsAndSwitches() {
 		StartHUD h = Cover();
 		Kit.Keys("left", "ok");
 		Assert.True(h.shezhiInfoPanel[0].activeSelf);
@@ -73,14 +73,14 @@ public class CoverShopTests {
 	}
 
 	[Fact]
-	public void Job4_ExitQuits() {
+	public void ExitQuits() {
 		Cover();
 		Kit.Keys("back", "ok");
 		Assert.True(Application.quitRequested);
 	}
 
 	[Fact]
-	public void Job5_MailOpenAndDelete() {
+	public void MailOpenAndDelete() {
 		StartHUD h = Cover();
 		Kit.Keys("left", "ok", "down", "down", "down", "ok");
 		Transform box = h.shezhiInfoPanel[3].transform;
@@ -94,7 +94,7 @@ public class CoverShopTests {
 	}
 
 	[Fact]
-	public void Job8_ShopGoldPacksAndBilling() {
+	public void ShopGoldPacksAndBilling() {
 		Lobby.up = false;
 		Kit.Load("Lobby");
 		GameData.gold = 0;

@@ -5,7 +5,7 @@ using Xunit;
 
 public class DataTests {
 	[Fact]
-	public void Job10_LoadingSlidesPlaysChapterMusicAndLoads() {
+	public void LoadingSlidesPlaysChapterMusicAndLoads() {
 		Scenes.Boot();
 		Music.Instance().playMusic(0);
 		GameData.guanID = 13;
@@ -24,7 +24,7 @@ public class DataTests {
 	}
 
 	[Fact]
-	public void Job11_StageAddsHudAndScrollsLeapfroggingPieces() {
+	public void StageAddsHudAndScrollsLeapfroggingPieces() {
 		GameData.guanID = 0;
 		GameData.bgSpeed = 10;
 		Kit.Load("Game");
@@ -45,7 +45,7 @@ public class DataTests {
 	}
 
 	[Fact]
-	public void Job18_SaveThenLoadGivesBackProgress() {
+	public void SaveThenLoadGivesBackProgress() {
 		PlayerPrefs.SetString("GameBean", "");
 		GameBean.load();
 		Assert.True(GameBean.heroBean[0].yongyou == 1 && GameBean.heroBean[0].zhuangbei == 1 && GameBean.heroBean[1].yongyou == 0);
@@ -66,7 +66,7 @@ public class DataTests {
 	}
 
 	[Fact]
-	public void Job19_TalkLooksUpItsTables() {
+	public void TalkLooksUpItsTables() {
 		Talk t = Talk.Instance;
 		Assert.Equal(new[] { "1", "2" }, t.getTalkData("1").talkID);
 		Assert.Equal("收到，准备战斗。", t.getTalkTxt("2"));
@@ -76,7 +76,7 @@ public class DataTests {
 	}
 
 	[Fact]
-	public void Job20_MoneyLabelsFollowChanges() {
+	public void MoneyLabelsFollowChanges() {
 		GameData.gold = 700;
 		GameData.diamond = 40;
 		Kit.Load("Lobby");

@@ -1,4 +1,4 @@
-// Tests of the game's engine hooks: asset bundle loading, the Android SDK bridge and the animation hooks (jobs 21-23).
+// Tests of the game's engine hooks: asset bundle loading, the Android SDK bridge and the animation hooks.
 using System;
 using System.IO;
 using System.Linq;
@@ -7,7 +7,7 @@ using Xunit;
 
 public class EngineHooksTests {
 	[Fact]
-	public void Job21_LoadAssetBundleInstantiatesMainAsset() {
+	public void LoadAssetBundleInstantiatesMainAsset() {
 		string path = Path.Combine(AppContext.BaseDirectory, "hero_");
 		File.WriteAllText(path + "assetbundle", "HeroModel\n");
 		Scenes.Make<LoadAssetBundle>("Loader").Load(path);
@@ -16,7 +16,7 @@ public class EngineHooksTests {
 	}
 
 	[Fact]
-	public void Job22_SdkCallsReachActivityAndBillingAnswersUnpaid() {
+	public void SdkCallsReachActivityAndBillingAnswersUnpaid() {
 		Kit.Load("Lobby");
 		GameData.diamond = 5;
 		string shop = Shop.Instance.gameObject.name;
@@ -37,7 +37,7 @@ public class EngineHooksTests {
 	}
 
 	[Fact]
-	public void Job23_AnimationHooks() {
+	public void AnimationHooks() {
 		Kit.Load("Game");
 		RuntimeAnimatorController[] rac = Enumerable.Range(0, 5).Select(i => new RuntimeAnimatorController()).ToArray();
 		Player5Animator ship = Scenes.Make<Player5Animator>("Ship", null, p => {

@@ -1,4 +1,4 @@
-// Jobs 14, 15 and 17: the in-game HUD driven by the remote in a loaded Game scene.
+// Tests of the in-game HUD driven by the remote in a loaded Game scene.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -17,7 +17,7 @@ public class HudTests {
 	}
 
 	[Fact]
-	public void Job14_SkillsAndDaojubuzu() {
+	public void SkillsAndDaojubuzu() {
 		Start(10, 0, 1);
 		Kit.Keys("ok");
 		Assert.Equal(0, GameData.itemNum[2]);
@@ -49,7 +49,7 @@ public class HudTests {
 	}
 
 	[Fact]
-	public void Job15_ReviveLoseRetryUpgrade() {
+	public void ReviveLoseRetryUpgrade() {
 		Start(20, 0, 0);
 		Die();
 		Kit.Keys("ok");
@@ -72,7 +72,7 @@ public class HudTests {
 	}
 
 	[Fact]
-	public void Job17_LotteryWinMap() {
+	public void LotteryWinMap() {
 		Start(100, 0, 0);
 		GameBean.levelBean[0].star = GameBean.levelBean[1].star = 0;
 		LevelManage._instance.win();

@@ -21,7 +21,7 @@ public class LobbyMapTests {
 	}
 
 	[Fact]
-	public void Job6_BrowseListsModelsAndForm() {
+	public void BrowseListsModelsAndForm() {
 		Fresh(0, 0);
 		Kit.Load("Lobby");
 		Lobby l = Lobby.Instance;
@@ -57,7 +57,7 @@ public class LobbyMapTests {
 	}
 
 	[Fact]
-	public void Job7_BuyEquipUpMax() {
+	public void BuyEquipUpMax() {
 		Fresh(3500, 100);
 		Kit.Load("Lobby");
 		Kit.Keys("left", "left", "left", "ok", "up", "left", "down", "ok", "right", "right");
@@ -93,7 +93,7 @@ public class LobbyMapTests {
 	}
 
 	[Fact]
-	public void Job9_MapTabsDetailItemsStart() {
+	public void MapTabsDetailItemsStart() {
 		Fresh(600, 0);
 		GameBean.levelBean[0].star = GameBean.levelBean[1].star = 1;
 		Kit.Load("Map");

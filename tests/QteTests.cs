@@ -1,4 +1,4 @@
-// Tests of the boss QTE (job 16) and of TalkAction's flags (job 19).
+// Tests of the boss QTE and of TalkAction's flags.
 using UnityEngine;
 using Xunit;
 
